@@ -1,0 +1,31 @@
+using UnityEngine;
+using System.Collections;
+
+public class AnimalCollision3 : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	IEnumerator wait()
+	{
+		yield return new WaitForSeconds (1f);
+		GameObject.Find ("GameLogic").SendMessage ("OnLevelComplete", 0, SendMessageOptions.DontRequireReceiver);
+	}
+	/// <summary>
+	/// Completion is reported one second after the car stands still (under 0.7) in a Finish-tagged
+	/// trigger.
+	/// </summary>
+	void OnTriggerStay (Collider other)
+	{
+		if (other.gameObject.tag == "Finish") {
+			if (FindObjectOfType<RCCCarControllerV2> ().gameObject.GetComponent<Rigidbody> ().velocity.magnitude < 0.7f) {
+				StartCoroutine (wait ());
+			}
+		}
+	}
+}

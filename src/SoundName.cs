@@ -1,0 +1,7 @@
+using UnityEngine;
+ 
+ /// <summary>
+ /// Members are implicit ints from zero; reordering changes saved inspector values.
+ /// </summary>
+ public enum SoundName {GamePlay, MainMenu, SelectionScene, LevelFail, LevelComplete,
+     Button, Deer, Hippo};
