@@ -45,6 +45,7 @@ public class GameLogic : MonoBehaviour
         AudioListener.pause = false; 
 		// Calls "timer" by name every second after one second. Invoke runs on scaled time, so it
 		// stalls while timeScale is 0.
+		RemainingTime.TimeInSeconds = levelTime;
 		InvokeRepeating ("timer", 1.0f, 1.0f);
         loading.SetActive(false);
         Debug.Log("Enter in Level" + Preferences.Instance.LevelUnlock);
@@ -74,6 +75,14 @@ public class GameLogic : MonoBehaviour
 		
 		
     }
+	void timer()
+	{
+		// One second off the level's time, shown on screen.
+		RemainingTime.TimeInSeconds--;
+		levelTime = RemainingTime.TimeInSeconds;
+		timerText.text = levelTime.ToString();
+		timecountdown();
+	}
 	void timecountdown()
 	{
 		// The countdown sound plays only for levelTime under 10.

@@ -125,7 +125,7 @@ public class levelSelect : MonoBehaviour {
     }
 
     /// <summary>
-    /// Stores the chosen level for the next scene and starts the spinner, then loads scene 2 after
+    /// Stores the chosen level for the next scene and starts the spinner, then loads scene 3 after
     /// the wait.
     /// </summary>
     void LevelsCommon(int LevelNumber)
@@ -141,8 +141,8 @@ public class levelSelect : MonoBehaviour {
     {
         // WaitForSeconds counts scaled time, so while Time.timeScale is 0 the load never happens.
         yield return new WaitForSeconds(6);
-        // Build index 2 must be the gameplay scene.
-        Application.LoadLevel(2);
+        // Build index 3 is the gameplay scene.
+        Application.LoadLevel(3);
     }
     public void backBtn_Method()
     {

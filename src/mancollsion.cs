@@ -4,7 +4,7 @@ using System.Collections;
 public class mancollsion : MonoBehaviour {
 
     /// <summary>
-    /// Static, so the value is shared by every instance and kept across scene loads.
+    /// Static, so the value is shared by every instance; Start clears it for a newly loaded level.
     /// </summary>
     public static bool flag;
     public static bool detactGameover;
@@ -12,11 +12,13 @@ public class mancollsion : MonoBehaviour {
     public void Start()
     {
         detactGameover = true;
+        flag = false;
     }
 
     void OnCollisionEnter(Collision other)
     {
-        // Only the first contact while flag is false can report game over.
+        // Only the first contact while flag is false can report game over; resetGameover clears
+        // it 4 s later.
         if (!flag)
         {
             if (other.gameObject.tag == "Player")
@@ -35,7 +37,7 @@ public class mancollsion : MonoBehaviour {
         yield return new WaitForSeconds(4);
 
         detactGameover = true;
-        flag = true;
+        flag = false;
     }
 
 }
