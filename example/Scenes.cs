@@ -64,23 +64,29 @@ public static class Scenes
 
     /// <summary>An animal: a root tagged "Animals" with its tap script, a BoxCollider and an Animation,
     /// and a child tagged "Janwar" with a collider, which the loading triggers meet.</summary>
-    static T Animal<T>(string name, GameObject parent) where T : Component, new()
+    static T Animal<T>(string name, GameObject parent, object[] shared, GameObject animcam = null) where T : Component, new()
     {
         GameObject animal = Make(name, true, parent, "Animals");
         animal.transform.localPosition = new Vector3(0f, 0f, 10f);
         animal.AddComponent<BoxCollider>();
         animal.AddComponent<Animation>();
         Make(name + "Janwar", true, animal, "Janwar").AddComponent<BoxCollider>();
-        T tap = animal.AddComponent<T>();
-        Set(tap, "radius", 0.5f);
-        Set(tap, "height", 1.5f);
-        Set(tap, "center", new Vector3(0f, 0.75f, 0f));
-        return tap;
+        return Wire(Wire(animal.AddComponent<T>(), shared), "radius", 0.5f, "height", 1.5f, "center", new Vector3(0f, 0.75f, 0f), "animcam", animcam);
     }
 
-    static void Set(object script, string field, object value)
+    /// <summary>Sets those of the named public fields that the script has, as the scene's inspector
+    /// would: names and values alternate.</summary>
+    static T Wire<T>(T script, params object[] fieldsAndValues)
     {
-        script.GetType().GetField(field).SetValue(script, value);
+        for (int i = 0; i < fieldsAndValues.Length; i += 2)
+        {
+            FieldInfo field = script.GetType().GetField((string)fieldsAndValues[i]);
+            if (field != null)
+            {
+                field.SetValue(script, fieldsAndValues[i + 1]);
+            }
+        }
+        return script;
     }
 
     static void Splash()
@@ -232,42 +238,25 @@ public static class Scenes
             {
                 cages[n] = Animated("cage" + n, levels[n - 1]);
                 animcams[n] = Make("animcam" + n, false, levels[n - 1]);
+            }
+            if (n >= 3)
+            {
                 finishes[n] = Make("finish" + n, false, levels[n - 1], "Finish");
                 finishes[n].AddComponent<BoxCollider>();
             }
             blinks[n] = With<blink>("blink" + n, false, levels[n - 1]).gameObject;
         }
 
-        Level1 zone1 = Trigger<Level1>("zone1", levels[0]);
-        zone1.backdoorbtn = backdoorbtn;
-        zone1.rcc = rcc;
-        zone1.tut = Many("tut", 5);
-        zone1.map = map;
-        Level2 zone2 = Trigger<Level2>("zone2", levels[1]);
-        zone2.backdoorbtn = backdoorbtn;
-        zone2.rcc = rcc;
-        zone2.Dialog2 = dialogues.dialglvl2;
-        zone2.map = map;
-        zone2.Controller = controller;
-        Level3 zone3 = Trigger<Level3>("zone3", levels[2]);
-        zone3.backdoorbtn = backdoorbtn;
-        zone3.rcc = rcc;
-        zone3.leveldes3 = dialogues.leveldes3;
-        zone3.Controller = controller;
-        Level4 zone4 = Trigger<Level4>("zone4", levels[3]);
-        zone4.backdoorbtn = backdoorbtn;
-        zone4.rcc = rcc;
-        zone4.leveldesc = dialogues.leveldes4;
-        zone4.Controller = controller;
+        // The fields that the zones, loading triggers and animals share.
+        object[] shared = { "backdoorbtn", backdoorbtn, "rcc", rcc, "Controller", controller, "joystick", joystick, "map", map };
+        Wire(Trigger<Level1>("zone1", levels[0]), shared).tut = Many("tut", 5);
+        Wire(Trigger<Level2>("zone2", levels[1]), shared).Dialog2 = dialogues.dialglvl2;
+        Wire(Trigger<Level3>("zone3", levels[2]), shared).leveldes3 = dialogues.leveldes3;
+        Wire(Trigger<Level4>("zone4", levels[3]), shared).leveldesc = dialogues.leveldes4;
         // Level 6 has the level-5 zone script, which shows level 6's own description.
         for (int n = 5; n <= 6; n++)
         {
-            Level5 zone = Trigger<Level5>("zone" + n, levels[n - 1]);
-            zone.backdoorbtn = backdoorbtn;
-            zone.rcc = rcc;
-            zone.leveldesc = dialogues.leveldes5;
-            zone.leveldesc6 = dialogues.leveldes6;
-            zone.Controller = controller;
+            Wire(Wire(Trigger<Level5>("zone" + n, levels[n - 1]), shared), "leveldesc", dialogues.leveldes5, "leveldesc6", dialogues.leveldes6);
         }
 
         // The truck, with the loading triggers that DoorCollisionTerrain turns on for each level.
@@ -282,79 +271,29 @@ public static class Scenes
         With<AudioSource>("Gear Shifting AudioSource", true, sounds);
         GameObject chassis = Make("Chassis", true, bus);
         GameObject truckDoor = Animated("TruckDoor", bus);
-
-        AnimalCollision load1 = Trigger<AnimalCollision>("carcolllvl1", bus, false);
-        load1.dialogue3 = dialogues.dialoguelvl3aa;
-        load1.NextTarget = finishes[3];
-        load1.Target = blinks[3];
-        load1.backdoorbtn = backdoorbtn;
-        load1.rcc = rcc;
-        load1.Controller = controller;
-        load1.joystick = joystick;
-        load1.carcollider = load1.gameObject;
-        AnimalCollison4 load4 = Trigger<AnimalCollison4>("carcolllvl4", bus, false);
-        load4.NextTarget = finishes[4];
-        load4.Target = blinks[4];
-        load4.backdoorbtn = backdoorbtn;
-        load4.rcc = rcc;
-        load4.joystick = joystick;
-        load4.carcollider = load4.gameObject;
-        load4.dialogulvl4aa = dialogues.dialoguelvl4aa;
-        load4.Controller = controller;
-        AnimalCollision5 load5 = Trigger<AnimalCollision5>("carcolllvl5", bus, false);
-        load5.NextTarget = finishes[5];
-        load5.Target = blinks[5];
-        load5.backdoorbtn = backdoorbtn;
-        load5.rcc = rcc;
-        load5.joystick = joystick;
-        load5.carcollider = load5.gameObject;
-        load5.dialogue5aa = dialogues.dialoguelvl5aa;
-        load5.Controller = controller;
-        AnimalCollison6 load6 = Trigger<AnimalCollison6>("carcolllvl6", bus, false);
-        load6.NextTarget = finishes[6];
-        load6.Target = blinks[6];
-        load6.backdoorbtn = backdoorbtn;
-        load6.rcc = rcc;
-        load6.joystick = joystick;
-        load6.carcollider = load6.gameObject;
-
-        AnimalCollisionLvl2 target2 = Trigger<AnimalCollisionLvl2>("target2", levels[1]);
-        target2.carcollider = load1.gameObject;
+        GameObject[] loaders = new GameObject[7];
+        loaders[3] = Wire(Wire(Trigger<AnimalCollision>("carcolllvl1", bus, false), shared), "dialogue3", dialogues.dialoguelvl3aa).gameObject;
+        loaders[4] = Wire(Wire(Trigger<AnimalCollison4>("carcolllvl4", bus, false), shared), "dialogulvl4aa", dialogues.dialoguelvl4aa).gameObject;
+        loaders[5] = Wire(Wire(Trigger<AnimalCollision5>("carcolllvl5", bus, false), shared), "dialogue5aa", dialogues.dialoguelvl5aa).gameObject;
+        loaders[6] = Trigger<AnimalCollison6>("carcolllvl6", bus, false).gameObject;
+        // Each level's loader shows its finish and hides its marker and itself after a load.
+        for (int n = 3; n <= 6; n++)
+        {
+            Wire(Wire(loaders[n].GetComponent<MonoBehaviour>(), shared), "NextTarget", finishes[n], "Target", blinks[n], "carcollider", loaders[n]);
+        }
+        Trigger<AnimalCollisionLvl2>("target2", levels[1]).carcollider = loaders[3];
 
         // The animals: level 2's deer rides in the truck until its zone lets it out.
-        tapAnimal animal1 = Animal<tapAnimal>("Animal1", levels[0]);
-        animal1.animcam = animcams[1];
-        animal1.joystick = joystick;
-        animal1.dialogue1 = dialogues.dialoguelvl1a;
-        animal1.Controller = controller;
-        TapAnimal2 deer = Animal<TapAnimal2>("Deer", chassis);
-        deer.joystick = joystick;
-        deer.gameObject.SetActive(false);
-        TapAnimal3 animal3 = Animal<TapAnimal3>("Animal3", levels[2]);
-        animal3.animcam = animcams[3];
-        animal3.joystick = joystick;
-        animal3.Controller = controller;
-        animal3.dialog3 = dialogues.dialoguelvl3a;
-        foreach (string name in new[] { "Animal4", "Animal4b" })
-        {
-            TapAnimal4 animal4 = Animal<TapAnimal4>(name, levels[3]);
-            animal4.animcam = animcams[4];
-            animal4.joystick = joystick;
-            animal4.dialogue4 = dialogues.dialoguelvl4a;
-            animal4.Controller = controller;
-        }
-        TapAnimal5 animal5 = Animal<TapAnimal5>("Animal5", levels[4]);
-        animal5.animcam = animcams[5];
-        animal5.joystick = joystick;
-        animal5.dialogue5 = dialogues.dialoguelvl5a;
-        animal5.Controller = controller;
-        Animal<TapAnimal5a>("Animal5a", levels[4]).dialogue5tap = dialogues.dialoguelvl5tap;
-        TapAnimal6 animal6 = Animal<TapAnimal6>("Animal6", levels[5]);
-        animal6.animcam = animcams[6];
-        animal6.joystick = joystick;
-        animal6.dialogue6 = dialogues.dialoguelvl6a;
-        animal6.Controller = controller;
-        Animal<TapAnimal6a>("Animal6a", levels[5]).dialogue6tap = dialogues.dialoguelvl6tap;
+        Animal<tapAnimal>("Animal1", levels[0], shared, animcams[1]).dialogue1 = dialogues.dialoguelvl1a;
+        GameObject deer = Animal<TapAnimal2>("Deer", chassis, shared).gameObject;
+        deer.SetActive(false);
+        Animal<TapAnimal3>("Animal3", levels[2], shared, animcams[3]).dialog3 = dialogues.dialoguelvl3a;
+        Animal<TapAnimal4>("Animal4", levels[3], shared, animcams[4]).dialogue4 = dialogues.dialoguelvl4a;
+        Animal<TapAnimal4>("Animal4b", levels[3], shared, animcams[4]).dialogue4 = dialogues.dialoguelvl4a;
+        Animal<TapAnimal5>("Animal5", levels[4], shared, animcams[5]).dialogue5 = dialogues.dialoguelvl5a;
+        Animal<TapAnimal5a>("Animal5a", levels[4], shared).dialogue5tap = dialogues.dialoguelvl5tap;
+        Animal<TapAnimal6>("Animal6", levels[5], shared, animcams[6]).dialogue6 = dialogues.dialoguelvl6a;
+        Animal<TapAnimal6a>("Animal6a", levels[5], shared).dialogue6tap = dialogues.dialoguelvl6tap;
 
         DoorCollisionTerrain door = Trigger<DoorCollisionTerrain>("TruckDoorCollider", bus);
         door.animcam = animcams[1];
@@ -367,16 +306,16 @@ public static class Scenes
         door.cagedoor4 = cages[4];
         door.cagedoor5 = cages[5];
         door.cagedoor6 = cages[6];
-        door.carcolllvl1 = load1.gameObject;
-        door.deerlvl2 = deer.gameObject;
+        door.carcolllvl1 = loaders[3];
+        door.deerlvl2 = deer;
         door.blink = blinks[2];
         door.blink3 = blinks[3];
         door.blink4 = blinks[4];
         door.blink5 = blinks[5];
         door.blink6 = blinks[6];
-        door.carcolllvl4 = load4.gameObject;
-        door.carcolllvl5 = load5.gameObject;
-        door.carcolllvl6 = load6.gameObject;
+        door.carcolllvl4 = loaders[4];
+        door.carcolllvl5 = loaders[5];
+        door.carcolllvl6 = loaders[6];
         door.dialgouelvl1 = dialogues.dialgouelvl1;
         door.dialgouelvl2 = dialogues.dialoguelvl2a;
         door.dialgouelvl3 = dialogues.dialoguelvl3;
