@@ -10,6 +10,7 @@ public class LevelSelectionTests : Play
     {
         StartLevel(1);
         Do("enter carcolllvl1 Animal1Janwar");
+        Assert.Equal(2, PlayerPrefs.GetInt("LevelUnlock", 1));
         Player.Boot();
         ToLevelSelection();
         Assert.False(Active("levelButton1/Lock") || Active("levelButton2/Lock"));
@@ -47,7 +48,7 @@ public class LevelSelectionTests : Play
     public void StoryboardOfALockedLevelIsEmptyWithoutPlay()
     {
         ToLevelSelection();
-        Do("click LevelSelection StoryBoardMethod 3");
+        Do("click LevelSelection StoryBoardMethod 2");
         Assert.Equal("emptyBoard", O("storyBoard").GetComponent<Image>().sprite.name);
         Assert.False(Active("Playbtn"));
     }

@@ -32,7 +32,7 @@ public class MenuTests : Play
         Assert.True(ConsoliAds.Instance.bannerShown);
         Player.Boot();
         ToMainMenu();
-        Assert.Equal(2, Preferences.Instance.RateUs);
+        Assert.Equal(2, PlayerPrefs.GetInt("RateUs", 0));
     }
 
     [Theory]
