@@ -62,9 +62,9 @@ public class GameLogic : MonoBehaviour
             OnPlayed();
             GameManager.Instance.rewardVideoStatus = false;
         }
-        	// This check runs every frame, even at timeScale 0, so OnGameOver is sent again each
-        	// frame while time stays at or below zero.
-        	if (RemainingTime.TimeInSeconds <= 0) {
+        	// This check runs every frame, even at timeScale 0. flagGameOver makes it send game over
+        	// once, until OnPlayed resumes play.
+        	if (RemainingTime.TimeInSeconds <= 0 && !flagGameOver) {
 			
 		// DontRequireReceiver avoids an error when no receiver exists. A missing "GameLogic"
 		// object still throws.
@@ -155,7 +155,7 @@ public class GameLogic : MonoBehaviour
 	public void OnGameOver()
 	{
         // SoundRepeat is only ever set true, so the game over sound plays at most once per scene
-        // load even though Update resends game over every frame.
+        // load.
         if (SoundRepeat == false)
         {
             SoundRepeat = true;
@@ -207,7 +207,6 @@ public class GameLogic : MonoBehaviour
         ConsoliAds.Instance.HideBanner();
         ConsoliAds.Instance.ShowRewardedVideo(ConsoliAds.RewardedMoment.PreserveProgress);
 		Time.timeScale = 1;
-		 ConsoliAds.Instance.ShowRewardedVideo(ConsoliAds.RewardedMoment.PreserveProgress);
         if (videoPlayed == true)
         {
             mancollsion.detactGameover = false;
@@ -242,6 +241,7 @@ public class GameLogic : MonoBehaviour
     /// </summary>
     public void OnPlayed()
     {
+        flagGameOver = false;
         mancollsion.detactGameover = false;
         GameOverDial.SetActive(false);
         videoPlayed = false;

@@ -39,7 +39,7 @@ public class TapAnimal2 : MonoBehaviour
 			cc.AddComponent<AnimalControl> ().enabled = true;
 			cc.AddComponent<Rigidbody> ();
 			cc.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePositionY;
-			cc.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotationZ;
+			cc.GetComponent<Rigidbody> ().constraints |= RigidbodyConstraints.FreezeRotationZ;
 			// The CharacterController added above now serves as this animal's collider.
 			Destroy (this.gameObject.GetComponent<BoxCollider> ());
 			joystic ();

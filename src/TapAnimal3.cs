@@ -41,7 +41,7 @@ public class TapAnimal3 : MonoBehaviour
 			cc.AddComponent<AnimalControl> ().enabled = true;
 			cc.AddComponent<Rigidbody> ();
 			cc.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePositionY;
-			cc.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotationZ;
+			cc.GetComponent<Rigidbody> ().constraints |= RigidbodyConstraints.FreezeRotationZ;
 			// The added CharacterController replaces this animal's BoxCollider as its collider.
 			Destroy (this.gameObject.GetComponent<BoxCollider> ());
 			// animcam is hidden before the main camera switches to follow this animal.

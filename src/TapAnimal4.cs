@@ -41,7 +41,7 @@ public class TapAnimal4 : MonoBehaviour
 			cc.AddComponent<AnimalControl> ().enabled = true;
 			cc.AddComponent<Rigidbody> ();
 			cc.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePositionY;
-			cc.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotationZ;
+			cc.GetComponent<Rigidbody> ().constraints |= RigidbodyConstraints.FreezeRotationZ;
 			// The new CharacterController takes over as this animal's collider.
 			Destroy (this.gameObject.GetComponent<BoxCollider> ());
 			// animcam is hidden so the main camera, now following this animal, is the one in view.

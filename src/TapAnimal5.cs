@@ -40,7 +40,7 @@ public class TapAnimal5 : MonoBehaviour
 			cc.AddComponent<AnimalControl> ().enabled = true;
 			cc.AddComponent<Rigidbody> ();
 			cc.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePositionY;
-			cc.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotationZ;
+			cc.GetComponent<Rigidbody> ().constraints |= RigidbodyConstraints.FreezeRotationZ;
 			// The CharacterController added above replaces the BoxCollider as this animal's
 			// collider.
 			Destroy (this.gameObject.GetComponent<BoxCollider> ());

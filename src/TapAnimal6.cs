@@ -49,7 +49,7 @@ public class TapAnimal6 : MonoBehaviour {
             x.AddComponent<AnimalControl>().enabled = true;
             x.AddComponent<Rigidbody>();
             x.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;
-            x.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationZ;
+            x.GetComponent<Rigidbody>().constraints |= RigidbodyConstraints.FreezeRotationZ;
             // The CharacterController now serves as this animal's collider, so the BoxCollider
             // goes.
             Destroy(gameObject.GetComponent<BoxCollider>());

@@ -65,7 +65,7 @@ public class tapAnimal : MonoBehaviour
                 _selected.AddComponent<Rigidbody>();
 
                 _selected.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;
-                _selected.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationZ;
+                _selected.GetComponent<Rigidbody>().constraints |= RigidbodyConstraints.FreezeRotationZ;
                 // CharacterController is a collider itself. Destroy takes effect at the end of the
                 // frame.
                 Destroy(gameObject.GetComponent<BoxCollider>());

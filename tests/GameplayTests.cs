@@ -162,6 +162,20 @@ public class GameplayTests : Play
     }
 
     [Theory]
+    [InlineData(1, "Animal1")]
+    [InlineData(2, "Deer")]
+    [InlineData(3, "Animal3")]
+    [InlineData(4, "Animal4")]
+    [InlineData(5, "Animal5")]
+    [InlineData(6, "Animal6")]
+    public void TheTappedAnimalKeepsItsHeightAndItsUprightRotation(int level, string animal)
+    {
+        StartLevel(level);
+        Do("tap " + animal);
+        Assert.Equal(RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotationZ, O(animal).GetComponent<Rigidbody>().constraints);
+    }
+
+    [Theory]
     [InlineData(5, "Animal5a", "dialoguelvl5tap")]
     [InlineData(6, "Animal6a", "dialoguelvl6tap")]
     public void TappingTheOtherAnimalOfLevelsFiveAndSixOnlyOpensItsDialog(int level, string animal, string dialog)
@@ -224,6 +238,14 @@ public class GameplayTests : Play
         Assert.True(Playing("GAMECOMPLETE"));
         Assert.Equal(level + 1, Preferences.Instance.LevelUnlock);
         Assert.Equal(0f, Time.timeScale);
+    }
+
+    [Fact]
+    public void TheTruckStayingAtTheFinishCompletesTheLevelOnce()
+    {
+        StartLevel(3);
+        string printed = Do("wait 0.3", "click Dialogues Desc3", "stay Bus finish3", "stay Bus finish3", "wait 1");
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(printed, "Enter in Level"));
     }
 
     [Theory]
@@ -290,6 +312,7 @@ public class GameplayTests : Play
         StartLevel(1);
         Do("wait 100.02");
         Assert.True(Active("GameOverDial"));
+        Assert.DoesNotContain("ShowInterstitial", Do("wait 0.1"));
         Do("click GameLogic Btn_Watch_Video_For_Resume");
         Assert.False(Active("GameOverDial"));
         Assert.Equal(20, RemainingTime.TimeInSeconds);
@@ -297,6 +320,8 @@ public class GameplayTests : Play
         Do("wait 1");
         Assert.Equal("19", Timer);
         Assert.False(Active("GameOverDial"));
+        Do("wait 19.02");
+        Assert.True(Active("GameOverDial"));
     }
 
     [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+    [System.Flags]
     public enum RigidbodyConstraints { None = 0, FreezePositionY = 4, FreezeRotationZ = 64 }
 
     public class Rigidbody : Component
