@@ -25,12 +25,13 @@ public class MainMenuUI : MonoBehaviour {
         Time.timeScale = 1;
         AudioListener.pause = false;
         // RateUs counts main menu visits and is incremented at the end of Start, so the first
-        // visit never prompts. Once isRate is 1, the dialog shows on visits 7, 14, 21 and so on.
+        // visit never prompts. Until a rating sets isRate to 1, the dialog shows on visits 7, 14,
+        // 21 and so on.
         if (Preferences.Instance.RateUs == 0)
         {
             rateUsDial.SetActive(false);
         }
-        else if (Preferences.Instance.isRate == 1)
+        else if (Preferences.Instance.isRate == 0)
         {
             if (Preferences.Instance.RateUs % 7 == 0)
             {
@@ -44,7 +45,7 @@ public class MainMenuUI : MonoBehaviour {
         }
         else
         {
-            // Before a rating, the dialog stays hidden but isMainMenuEnable is still cleared.
+            // After a rating, the dialog stays hidden but isMainMenuEnable is still cleared.
             isMainMenuEnable = false;
         }
 

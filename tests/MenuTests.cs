@@ -36,11 +36,11 @@ public class MenuTests : Play
     }
 
     [Theory]
-    [InlineData(1, 7, true)]
-    [InlineData(1, 8, false)]
-    [InlineData(1, 0, false)]
-    [InlineData(0, 7, false)]
-    public void RateUsDialogOpensEverySeventhVisitOnceRated(int isRate, int visits, bool opens)
+    [InlineData(0, 7, true)]
+    [InlineData(0, 8, false)]
+    [InlineData(0, 0, false)]
+    [InlineData(1, 7, false)]
+    public void RateUsDialogOpensEverySeventhVisitUntilRated(int isRate, int visits, bool opens)
     {
         Preferences.Instance.isRate = isRate;
         Preferences.Instance.RateUs = visits;
